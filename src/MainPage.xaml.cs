@@ -22,8 +22,9 @@ namespace SilverlightApplication163
         private void testGrid_Sorting(object sender, Telerik.Windows.Controls.GridViewSortingEventArgs e)
         {
             // The static index is shared by every row's CompareTo, so it is set here before the
-            // grid compares rows.
-            DataItem.SortingIndex = e.Column.DisplayIndex;
+            // grid compares rows, from the Values entry the column shows, wherever it is displayed.
+            if (e.Column.DataMemberBinding.ConverterParameter is int)
+                DataItem.SortingIndex = (int)e.Column.DataMemberBinding.ConverterParameter;
         }
 
         private void testGrid_AutoGeneratingColumn(object sender, Telerik.Windows.Controls.GridViewAutoGeneratingColumnEventArgs e)

@@ -41,6 +41,10 @@ namespace SilverlightApplication163.Tests
             app.RunHandler(() => grid.ClickHeader(grid.Columns[10]));
             List<DateTime> dates = grid.Rows.Select(r => ((DataItem)r).Date).ToList();
             Assert.Equal(dates.OrderBy(d => d), dates);
+            // Date shown first: a Property column still sorts by its own Values entry.
+            grid.Columns.ForEach(c => c.DisplayIndex = (c.DisplayIndex + 1) % 11);
+            app.RunHandler(() => grid.ClickHeader(grid.Columns[9]));
+            Assert.Equal(9, DataItem.SortingIndex);
         }
 
         [Fact]
