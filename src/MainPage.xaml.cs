@@ -39,9 +39,9 @@ namespace SilverlightApplication163
         {
             // Column count and headers come from the first row only, so every row needs the same
             // names in the same order. An empty collection throws here.
-            int index = (testGrid.ItemsSource as System.Collections.ObjectModel.ObservableCollection<DataItem>)[0].ColumnNames.Count();
+            int columnCount = (testGrid.ItemsSource as System.Collections.ObjectModel.ObservableCollection<DataItem>)[0].ColumnNames.Count();
 
-            for (int i = 0; i < index; i++)
+            for (int i = 0; i < columnCount; i++)
             {
                 GridViewDataColumn column = new GridViewDataColumn();
                 column.Header = (testGrid.ItemsSource as System.Collections.ObjectModel.ObservableCollection<DataItem>)[0].ColumnNames[i];
