@@ -8,7 +8,7 @@ using Xunit;
 namespace SilverlightApplication163.Tests
 {
     // One class, so the tests that touch the static SortingIndex and standard error never run at once.
-    public class JobTests
+    public class AppTests
     {
         private static RadGridView Start(App app)
         {
